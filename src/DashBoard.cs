@@ -6,16 +6,11 @@ using System.Windows.Forms;
 using K3Daten;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.DataAccess.ObjectBinding;
-using DevExpress.DashboardCommon.Native;
 using DevExpress.DashboardCommon;
-using DevExpress.Utils.Drawing;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraLayout;
 using DevExpress.XtraSplashScreen;
 using System.Drawing.Drawing2D;
 using K3Daten.Data;
-using DevExpress.XtraTab;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
@@ -30,6 +25,7 @@ namespace K3Dashboard
     {
         private K3Daten.Data.centralTempDataStore data = K3Daten.Data.centralTempDataStore.Instance();
         Dictionary<String, String> courseleadersNamesOfOneCourse = new Dictionary<string, string>();
+        private static string TLS_Kursauslastungsdaten = "Möchten Sie auch die Kursauslastungsdaten laden?";
 
         private System.ComponentModel.IContainer components = null;
 

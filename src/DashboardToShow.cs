@@ -208,9 +208,9 @@ namespace K3Dashboard
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource12);
 
             var t = Path.Combine(streamHelper.AssemblyDirectory, "surveyDashboard");
-            // On Windows the "*.XML" pattern matches file extensions without regard to case, so
-            // "a.xml" is listed as well.
-            var xx = Directory.GetFiles(t, "*.XML");
+            // The pattern is lower case: on Linux it matches case-sensitively, and the layouts are
+            // named "name.xml", as DashboardToShow(name) opens them.
+            var xx = Directory.GetFiles(t, "*.xml");
             foreach (var item in xx)
             {
                 DevExpress.XtraBars.BarButtonItem item1 = new DevExpress.XtraBars.BarButtonItem();
@@ -386,7 +386,7 @@ namespace K3Dashboard
 
             // Setting passed to the course-leader lookup; its name indicates it limits the names
             // to the leaders of the first course date.
-            bool showHideCourseleaders = K3.classes.publicProperties.Instance().PropertiesClass.zeigeNurKursleiterDesErstenKursTerminsImWeb;
+            bool showHideCourseleaders = MITETOR.classes.publicProperties.Instance().PropertiesClass.zeigeNurKursleiterDesErstenKursTerminsImWeb;
 
 
             XPQuery<tblKursTimelineMainEntry> projectSurveyData1 = new XPQuery<tblKursTimelineMainEntry>(XpoDefault.Session);
@@ -702,6 +702,8 @@ namespace K3Dashboard
         {
             DashboardExporter.ShowPrintPreview(true);
         }
+
+        private void createParticipantsRelatedSurveyData() => centralTempDataStore.Instance().createParticipantsRelatedSurveyData();
 
         private void barButtonItemParticipantsData_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {

@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.DashboardWin;
+
+namespace DashboardExport
+{
+    /// <summary>Prints the dashboard as the viewer shows it.</summary>
+    public class DashboardExporter
+    {
+        readonly DashboardViewer viewer;
+
+        public DashboardExporter(DashboardViewer viewer)
+        {
+            this.viewer = viewer;
+        }
+
+        /// <summary>Shows a print preview of the viewer's image on the paper of its PDF export options.</summary>
+        public void ShowPrintPreview(bool landscape)
+        {
+            using (Bitmap image = new Bitmap(Math.Max(viewer.Width, 1), Math.Max(viewer.Height, 1)))
+            using (PrintDocument document = new PrintDocument())
+            using (PrintPreviewDialog preview = new PrintPreviewDialog { Document = document, WindowState = FormWindowState.Maximized })
+            {
+                viewer.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+                document.DefaultPageSettings.Landscape = landscape;
+                PaperKind paperKind = (PaperKind)viewer.PdfExportOptions.PaperKind;
+                PaperSize paper = document.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == paperKind);
+                if (paper != null)
+                    document.DefaultPageSettings.PaperSize = paper;
+                document.PrintPage += (sender, e) =>
+                {
+                    Rectangle bounds = e.MarginBounds;
+                    float scale = Math.Min((float)bounds.Width / image.Width, (float)bounds.Height / image.Height);
+                    e.Graphics.DrawImage(image, bounds.X, bounds.Y, image.Width * scale, image.Height * scale);
+                };
+                preview.ShowDialog();
+            }
+        }
+    }
+}
