@@ -124,6 +124,8 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class RibbonControl : Control, ISupportInitialize
     {
+        bool initializing;
+
         public RibbonControl()
         {
             Dock = DockStyle.Top;
@@ -143,6 +145,8 @@ namespace DevExpress.XtraBars.Ribbon
 
         void ShowPages()
         {
+            if (initializing)
+                return;
             TabControl old = Controls.Count > 0 ? (TabControl)Controls[0] : null;
             TabControl tabs = new TabControl { Dock = DockStyle.Fill };
             foreach (RibbonPage page in Pages)
@@ -173,9 +177,16 @@ namespace DevExpress.XtraBars.Ribbon
             }
         }
 
-        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.BeginInit()
+        {
+            initializing = true;
+        }
 
-        void ISupportInitialize.EndInit() { }
+        void ISupportInitialize.EndInit()
+        {
+            initializing = false;
+            ShowPages();
+        }
     }
 
     public class RibbonStatusBar : Panel

@@ -42,7 +42,8 @@ namespace K3Daten
 
     public static class streamHelper
     {
-        public static string AssemblyDirectory => Path.GetDirectoryName(typeof(streamHelper).Assembly.Location);
+        /// <summary>The folder the assembly was loaded from (a shadow copy's original folder).</summary>
+        public static string AssemblyDirectory => Path.GetDirectoryName(Uri.UnescapeDataString(new UriBuilder(typeof(streamHelper).Assembly.CodeBase).Path));
     }
 
     public static class CourseleaderHelpers
