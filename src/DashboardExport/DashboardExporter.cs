@@ -24,7 +24,8 @@ namespace DashboardExport
             using (PrintDocument document = new PrintDocument())
             using (PrintPreviewDialog preview = new PrintPreviewDialog { Document = document, WindowState = FormWindowState.Maximized })
             {
-                viewer.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+                using (Graphics screen = Graphics.FromImage(image))
+                    screen.CopyFromScreen(viewer.PointToScreen(Point.Empty), Point.Empty, image.Size);
                 document.DefaultPageSettings.Landscape = landscape;
                 PaperKind paperKind = (PaperKind)viewer.PdfExportOptions.PaperKind;
                 PaperSize paper = document.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == paperKind);
