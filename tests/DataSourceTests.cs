@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using K3Daten;
 using K3Daten.Data;
 using KursOrganizer;
@@ -13,13 +12,6 @@ namespace K3Dashboard.Tests
 {
     public class DataSourceTests
     {
-        static void LoadLayout(Control host, params string[] sourceNames)
-        {
-            string layout = Layout(sourceNames);
-            Ui.OnModal<XtraOpenFileDialog>(dialog => { dialog.FileName = layout; dialog.DialogResult = DialogResult.OK; });
-            Ui.Click(host, "Externes Dashboard laden");
-        }
-
         [Fact]
         public void Viewer_GivesEachSourceItsDataByEnglishOrGermanName()
         {
@@ -28,8 +20,8 @@ namespace K3Dashboard.Tests
                 Use(Courses().Concat(Tables()).ToArray());
                 Form host = Ui.Show(new DashboardToShow());
 
-                LoadLayout(host, "Object Data Source 1", "Objekt als Datenquelle 3", "Object Data Source 4", "Objekt als Datenquelle 5", "Object Data Source 6",
-                    "Object Data Source 8", "Objekt als Datenquelle 9", "Object Data Source 10", "Object Data Source 11", "Object Data Source 12");
+                Ui.LoadLayout(host, Layout("Object Data Source 1", "Objekt als Datenquelle 3", "Object Data Source 4", "Objekt als Datenquelle 5", "Object Data Source 6",
+                    "Object Data Source 8", "Objekt als Datenquelle 9", "Object Data Source 10", "Object Data Source 11", "Object Data Source 12"));
 
                 Assert.Same(CashLoaders.Instance().cashWrapperList, Ui.Rows(host, "Object Data Source 1"));
                 Assert.Same(centralTempDataStore.Instance().AnwesenheitsList, Ui.Rows(host, "Objekt als Datenquelle 3"));
@@ -111,7 +103,7 @@ namespace K3Dashboard.Tests
                     Row("tblSurveyData", new { CourseGuid = CourseA, ParticipantGuid = "p-1", HasFilledSurveyData = true, SurveyDataXml = Survey(new CustomDataExtensions { Description = "Note", valueType = CustomDataExtensions.datatypes.numberField, value = "5" }) }),
                 }).ToArray());
                 Form host = Ui.Show(new DashboardToShow());
-                LoadLayout(host, "Object Data Source 3");
+                Ui.LoadLayout(host, Layout("Object Data Source 3"));
                 DataGridView before = Ui.All<DataGridView>(host).Single();
 
                 Ui.Answer("Frage", DialogResult.No);

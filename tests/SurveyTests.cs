@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Xpo;
-using DevExpress.XtraEditors;
 using K3Daten;
 using K3Daten.Data;
 using Xunit;
@@ -112,9 +111,7 @@ namespace K3Dashboard.Tests
                 surveyDataStatisticsParticipantsExtension row = rows.Single();
                 Assert.Equal(("p-1", "E-1", "Englisch", "Note", "5"), (row.ParticipantGuid, row.Kursnummer, row.Kursname, row.Description, row.value));
 
-                string layout = Layout("Objekt als Datenquelle 7");
-                Ui.OnModal<XtraOpenFileDialog>(dialog => { dialog.FileName = layout; dialog.DialogResult = DialogResult.OK; });
-                Ui.Click(host, "Externes Dashboard laden");
+                Ui.LoadLayout(host, Layout("Objekt als Datenquelle 7"));
                 Assert.Same(rows, Ui.Rows(host, "Objekt als Datenquelle 7"));
 
                 rows.Clear();

@@ -94,6 +94,13 @@ namespace K3Dashboard.Tests
             button.PerformClick();
         }
 
+        /// <summary>Loads a layout file through "Externes Dashboard laden", answering its file dialog.</summary>
+        public static void LoadLayout(Control host, string layout, DialogResult answer = DialogResult.OK)
+        {
+            OnModal<DevExpress.XtraEditors.XtraOpenFileDialog>(dialog => { dialog.FileName = layout; dialog.DialogResult = answer; });
+            Click(host, "Externes Dashboard laden");
+        }
+
         /// <summary>Answers the next boxes whose caption is given, in order, from a timer.</summary>
         public static void Answer(string caption, params DialogResult[] answers)
         {

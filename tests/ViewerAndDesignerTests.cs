@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.DashboardCommon;
 using DevExpress.DashboardWin;
-using DevExpress.XtraEditors;
 using K3Daten.Data;
 using KursOrganizer;
 using Xunit;
@@ -14,12 +13,6 @@ namespace K3Dashboard.Tests
 {
     public class ViewerAndDesignerTests
     {
-        static void LoadLayout(Control host, string layout, DialogResult answer)
-        {
-            Ui.OnModal<XtraOpenFileDialog>(dialog => { dialog.FileName = layout; dialog.DialogResult = answer; });
-            Ui.Click(host, "Externes Dashboard laden");
-        }
-
         [Fact]
         public void Export_ShowsALandscapeA4PrintPreviewOfTheViewer()
         {
@@ -27,7 +20,7 @@ namespace K3Dashboard.Tests
             {
                 Use(Courses().Concat(Tables()).ToArray());
                 Form host = Ui.Show(new DashboardToShow());
-                LoadLayout(host, Layout("Object Data Source 6"), DialogResult.OK);
+                Ui.LoadLayout(host, Layout("Object Data Source 6"));
                 PageSettings page = null;
                 Ui.OnModal<PrintPreviewDialog>(preview =>
                 {
@@ -54,10 +47,10 @@ namespace K3Dashboard.Tests
                 string layout = Layout("Object Data Source 6");
 
                 Dashboard before = viewer.Dashboard;
-                LoadLayout(host, layout, DialogResult.Cancel);
+                Ui.LoadLayout(host, layout, DialogResult.Cancel);
                 Assert.Same(before, viewer.Dashboard);
 
-                LoadLayout(host, layout, DialogResult.OK);
+                Ui.LoadLayout(host, layout);
                 Assert.Equal(("Test", "fr-CH"), (viewer.Dashboard.Title, viewer.Dashboard.CurrencyCultureName));
                 Assert.Equal(2, Ui.Rows(host, "Object Data Source 6").Count);
             });
@@ -70,7 +63,7 @@ namespace K3Dashboard.Tests
             {
                 Use(Courses().Concat(Tables()).ToArray());
                 Form host = Ui.Show(new DashboardToShow());
-                LoadLayout(host, Layout("Object Data Source 6"), DialogResult.OK);
+                Ui.LoadLayout(host, Layout("Object Data Source 6"));
 
                 Use(Courses().Concat(Tables()).Concat(new[] { Row("tblOrders", new { Id = 3 }) }).ToArray());
                 Ui.Click(host, "Refresh");
