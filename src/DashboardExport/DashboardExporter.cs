@@ -24,8 +24,8 @@ namespace DashboardExport
             using (PrintDocument document = new PrintDocument())
             using (PrintPreviewDialog preview = new PrintPreviewDialog { Document = document, WindowState = FormWindowState.Maximized })
             {
-                using (Graphics screen = Graphics.FromImage(image))
-                    screen.CopyFromScreen(viewer.PointToScreen(Point.Empty), Point.Empty, image.Size);
+                using (Graphics graphics = Graphics.FromImage(image))
+                    Draw(viewer, graphics, Point.Empty);
                 document.DefaultPageSettings.Landscape = landscape;
                 PaperKind paperKind = (PaperKind)viewer.PdfExportOptions.PaperKind;
                 PaperSize paper = document.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == paperKind);
@@ -39,6 +39,18 @@ namespace DashboardExport
                 };
                 preview.ShowDialog();
             }
+        }
+
+        /// <summary>Draws the control, then its visible children over it (Mono's DrawToBitmap leaves the children out).</summary>
+        static void Draw(Control control, Graphics graphics, Point at)
+        {
+            using (Bitmap part = new Bitmap(Math.Max(control.Width, 1), Math.Max(control.Height, 1)))
+            {
+                control.DrawToBitmap(part, new Rectangle(Point.Empty, part.Size));
+                graphics.DrawImage(part, at);
+            }
+            foreach (Control child in control.Controls.Cast<Control>().Reverse().Where(c => c.Visible))
+                Draw(child, graphics, new Point(at.X + child.Left, at.Y + child.Top));
         }
     }
 }
