@@ -17,7 +17,7 @@ namespace K3Dashboard.Tests
         {
             Ui.Run(() =>
             {
-                Use(Courses().Concat(Tables()).ToArray());
+                Use(Tables());
                 Form host = Ui.Show(new DashboardToShow());
 
                 Ui.LoadLayout(host, Layout("Object Data Source 1", "Objekt als Datenquelle 3", "Object Data Source 4", "Objekt als Datenquelle 5", "Object Data Source 6",
@@ -36,7 +36,7 @@ namespace K3Dashboard.Tests
         {
             Ui.Run(() =>
             {
-                Use(Courses().Concat(Tables()).ToArray());
+                Use(Tables());
                 Form host = Ui.Show(new DashboardToShow());
                 Ui.Answer("Frage", DialogResult.No, DialogResult.No, DialogResult.No);
                 Ui.Click(host, "Designer");
@@ -97,7 +97,7 @@ namespace K3Dashboard.Tests
         {
             Ui.Run(() =>
             {
-                WatchingDataLayer layer = Use(Courses().Concat(Tables()).Concat(new[]
+                WatchingDataLayer layer = Use(Tables().Concat(new[]
                 {
                     Row("tblNMKurseTeilnehmer", new { AutoIDNMKursTeilnehmer = 3, Kurs = CourseB, ParticipantGuid = "old" }),
                     Row("tblSurveyData", new { CourseGuid = CourseA, ParticipantGuid = "p-1", HasFilledSurveyData = true, SurveyDataXml = Survey(new CustomDataExtensions { Description = "Note", valueType = CustomDataExtensions.datatypes.numberField, value = "5" }) }),
@@ -127,7 +127,7 @@ namespace K3Dashboard.Tests
         {
             Ui.Run(() =>
             {
-                WatchingDataLayer layer = Use(Courses().Concat(Tables()).ToArray());
+                WatchingDataLayer layer = Use(Tables());
                 Ui.Answer("Frage", DialogResult.No, DialogResult.Yes, DialogResult.No);
                 Form designer = new DashBoard();
                 designer.Show();

@@ -185,10 +185,10 @@ namespace K3Dashboard.Tests
             return text.ToString();
         }
 
-        /// <summary>Two rows of each table that the data sources read as they are, participants of course A.</summary>
+        /// <summary>The courses, and two rows of each table that the data sources read as they are, participants of course A.</summary>
         public static XElement[] Tables()
         {
-            return new[] { 1, 2 }.SelectMany(id => new[]
+            return Courses().Concat(new[] { 1, 2 }.SelectMany(id => new[]
             {
                 Row("ModificationInfo", new { ID = id }),
                 Row("tblTarifeTeilnehmer", new { AutoIDNMTeilnehmerTarife = id }),
@@ -197,7 +197,7 @@ namespace K3Dashboard.Tests
                 Row("Projects", new { ProjectID = id }),
                 Row("ProjectsTimeSpendings", new { TimeID = id }),
                 Row("ProjectBaseTemplate", new { BaseID = id }),
-            }).ToArray();
+            })).ToArray();
         }
 
         public static readonly Guid CourseA = Guid.Parse("11111111-1111-1111-1111-111111111111");

@@ -18,7 +18,7 @@ namespace K3Dashboard.Tests
         {
             Ui.Run(() =>
             {
-                Use(Courses().Concat(Tables()).ToArray());
+                Use(Tables());
                 Form host = Ui.Show(new DashboardToShow());
                 Ui.LoadLayout(host, Layout("Object Data Source 6"));
                 PageSettings page = null;
@@ -40,7 +40,7 @@ namespace K3Dashboard.Tests
         {
             Ui.Run(() =>
             {
-                Use(Courses().Concat(Tables()).ToArray());
+                Use(Tables());
                 Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-CH");
                 Form host = Ui.Show(new DashboardToShow());
                 DashboardViewer viewer = Ui.All<DashboardViewer>(host).Single();
@@ -61,11 +61,11 @@ namespace K3Dashboard.Tests
         {
             Ui.Run(() =>
             {
-                Use(Courses().Concat(Tables()).ToArray());
+                Use(Tables());
                 Form host = Ui.Show(new DashboardToShow());
                 Ui.LoadLayout(host, Layout("Object Data Source 6"));
 
-                Use(Courses().Concat(Tables()).Concat(new[] { Row("tblOrders", new { Id = 3 }) }).ToArray());
+                Use(Tables().Concat(new[] { Row("tblOrders", new { Id = 3 }) }).ToArray());
                 Ui.Click(host, "Refresh");
 
                 Assert.Equal(3, Ui.Rows(host, "Object Data Source 6").Count);
@@ -77,7 +77,7 @@ namespace K3Dashboard.Tests
         {
             Ui.Run(() =>
             {
-                Use(Courses().Concat(Tables()).Concat(new[] { Row("tblSurveyData", new { CourseGuid = CourseA, ParticipantGuid = "p-1", HasFilledSurveyData = true,
+                Use(Tables().Concat(new[] { Row("tblSurveyData", new { CourseGuid = CourseA, ParticipantGuid = "p-1", HasFilledSurveyData = true,
                     SurveyDataXml = Survey(new K3Daten.CustomDataExtensions { Description = "Note", valueType = K3Daten.CustomDataExtensions.datatypes.WholeNumber, value = "5" }) }) }).ToArray());
                 Form host = Ui.Show(new DashboardToShow());
                 Ui.Answer("Frage", DialogResult.No, DialogResult.No);
