@@ -281,16 +281,18 @@ namespace K3Dashboard
             //laden im Designermodus von KursData geht nicht. In der Ausführung schon, dort kommen alle Daten des letzten Jahres. In Ausfolge löschen, da der Designer dann nur eine Ladezeit von wenigen Sek. benötigt und nicht 30-60 sek.
             if (!splashScreenManager1.IsSplashFormVisible)
                 splashScreenManager1.ShowWaitForm();
-            // This shows the wait form but never closes it in this method.
             data.loadAnwesenheiten();
+            if (splashScreenManager1.IsSplashFormVisible)
+                splashScreenManager1.CloseWaitForm();
         }
         /// <summary>
         /// This builds one statistics row per answered survey field, or one row per list value when
-        /// a field is multi-selectable and has more than one value. The rows are appended to the
+        /// a field is multi-selectable and has more than one value. The rows replace those in the
         /// central dataToDisplayFromSurveys list.
         /// </summary>
         private void createSurveyData()
         {
+            centralTempDataStore.Instance().dataToDisplayFromSurveys.Clear();
             int i = 0;
             IEnumerable<tblSurveyData> listtoCheck = null;
             XPQuery<tblSurveyData> surveyList = new XPQuery<tblSurveyData>(globaleWerte.Instance().dbConnect.GetNewUnitOfWork());

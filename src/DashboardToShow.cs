@@ -373,11 +373,12 @@ namespace K3Dashboard
         Dictionary<string, string> courseleadersNamesOfOneCourse = new Dictionary<string, string>();
         /// <summary>
         /// Flattens every stored survey into one statistics row per answer, or per offered option
-        /// for multi-select answers with more than one option. Rows are appended to the shared
-        /// store; this method does not clear it.
+        /// for multi-select answers with more than one option. The rows replace those in the
+        /// shared store.
         /// </summary>
         private void createSurveyData()
         {
+            centralTempDataStore.Instance().dataToDisplayFromSurveys.Clear();
 
             int counter = 0;
             IEnumerable<tblSurveyData> Cursor1 = null;

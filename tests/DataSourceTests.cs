@@ -93,7 +93,7 @@ namespace K3Dashboard.Tests
         }
 
         [Fact]
-        public void LoadAttendance_Yes_LoadsCoursesOfTheLastYearAndSurveysBehindTheWaitForm_No_OnlyReloads()
+        public void LoadAttendance_Yes_LoadsCoursesOfTheLastYearAndRebuildsSurveysBehindTheWaitForm_No_OnlyReloads()
         {
             Ui.Run(() =>
             {
@@ -111,11 +111,12 @@ namespace K3Dashboard.Tests
                 Assert.Empty(centralTempDataStore.Instance().AnwesenheitsList);
                 Assert.NotSame(before, Ui.All<DataGridView>(host).Single());
 
+                centralTempDataStore.Instance().dataToDisplayFromSurveys.Add(new surveyDataStatistics());
                 Ui.Answer("Frage", DialogResult.Yes);
                 Ui.Click(host, "Auslastungsdaten laden");
                 Assert.Equal(new[] { "p-1", "p-2" }, centralTempDataStore.Instance().AnwesenheitsList.Select(a => a.ParticipantGuid));
                 Assert.Equal("E-1", centralTempDataStore.Instance().AnwesenheitsList[0].Kursnummer);
-                Assert.Single(centralTempDataStore.Instance().dataToDisplayFromSurveys);
+                Assert.Equal(5m, centralTempDataStore.Instance().dataToDisplayFromSurveys.Single().numberValues);
                 Assert.NotEmpty(layer.WaitFormTexts);
                 Assert.DoesNotContain(Application.OpenForms.OfType<WaitForm1>(), f => f.Visible);
                 Assert.Equal(2, Ui.Rows(host, "Object Data Source 3").Count);
@@ -123,7 +124,7 @@ namespace K3Dashboard.Tests
         }
 
         [Fact]
-        public void DesignerReload_Yes_LoadsAttendanceBehindTheWaitFormAndReloads()
+        public void DesignerReload_Yes_LoadsAttendanceBehindTheWaitFormThenClosesIt()
         {
             Ui.Run(() =>
             {
@@ -136,6 +137,7 @@ namespace K3Dashboard.Tests
 
                 Assert.Equal(2, centralTempDataStore.Instance().AnwesenheitsList.Count);
                 Assert.NotEmpty(layer.WaitFormTexts);
+                Assert.DoesNotContain(Application.OpenForms.OfType<WaitForm1>(), f => f.Visible);
                 Assert.Equal(2, Ui.Rows(designer, "Object Data Source 3").Count);
             });
         }

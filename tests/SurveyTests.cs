@@ -63,7 +63,7 @@ namespace K3Dashboard.Tests
         }
 
         [Fact]
-        public void Designer_BuildsRowsOfFilledSurveysOnlyAndAgainOnItsButton()
+        public void Designer_BuildsRowsOfFilledSurveysOnly_ItsButtonRebuildsThem()
         {
             Ui.Run(() =>
             {
@@ -87,9 +87,8 @@ namespace K3Dashboard.Tests
                 Assert.Equal((4m, true), (Rows[2].numberValues, Rows[3].boolValues));
                 Assert.Equal(("1", "xx+1", "A1 - A2 - "), (Rows[0].CustomerRepGuid, Rows[0].CustomerName, Rows[0].CourseleaderName));
 
-                Rows.Clear();
                 Ui.Click(designer, "Statistik laden");
-                Assert.Equal(5, Rows.Count);
+                Assert.Equal(new[] { "Essen - Mittag", "Essen - Abend", "Note", "Gut", "Erfasst" }, Rows.Select(r => r.Description));
             });
         }
 
