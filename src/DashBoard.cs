@@ -75,8 +75,8 @@ namespace K3Dashboard
 
             // Anwesenheitsdaten als Datenquelle
             DevExpress.DashboardCommon.DashboardObjectDataSource objectDataSource3 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            objectDataSource2.DataSource = typeof(KursOrganizer.anwesenheitsWrapper);
-            objectDataSource2.DataMember = nameof(KursOrganizer.anwesenheitsWrapper.AnwesenheitsList);
+            objectDataSource3.DataSource = typeof(KursOrganizer.anwesenheitsWrapper);
+            objectDataSource3.DataMember = nameof(KursOrganizer.anwesenheitsWrapper.AnwesenheitsList);
             this.dashboardDesigner1.Dashboard.DataSources.Add(objectDataSource3);
 
 
@@ -88,8 +88,8 @@ namespace K3Dashboard
 
             //tariffe als Datenquelle
             DevExpress.DashboardCommon.DashboardObjectDataSource objectDataSourcetarife = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            objectDataSourcemodificationinfo.DataSource = typeof(K3Daten.tblTarifeTeilnehmer);
-            objectDataSourcemodificationinfo.DataMember = nameof(K3Daten.tblTarifeTeilnehmer.AutoIDNMTeilnehmerTarife);
+            objectDataSourcetarife.DataSource = typeof(K3Daten.tblTarifeTeilnehmer);
+            objectDataSourcetarife.DataMember = nameof(K3Daten.tblTarifeTeilnehmer.AutoIDNMTeilnehmerTarife);
             this.dashboardDesigner1.Dashboard.DataSources.Add(objectDataSourcetarife);
 
             //Order als Datenquelle
@@ -115,26 +115,26 @@ namespace K3Dashboard
 
             //Projects
             DevExpress.DashboardCommon.DashboardObjectDataSource objectDataSourceprojects = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            objectDataSourceCourceTeilnehmerList.DataSource = typeof(K3Daten.Projects);
-            objectDataSourceCourceTeilnehmerList.DataMember = nameof(K3Daten.Projects.ProjectID);
+            objectDataSourceprojects.DataSource = typeof(K3Daten.Projects);
+            objectDataSourceprojects.DataMember = nameof(K3Daten.Projects.ProjectID);
             this.dashboardDesigner1.Dashboard.DataSources.Add(objectDataSourceprojects);
 
             //ProjectsTimeSpendings
             DevExpress.DashboardCommon.DashboardObjectDataSource objectDataSourceprojectstimespendings = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            objectDataSourceCourceTeilnehmerList.DataSource = typeof(K3Daten.ProjectsTimeSpendings);
-            objectDataSourceCourceTeilnehmerList.DataMember = nameof(K3Daten.ProjectsTimeSpendings.TimeID);
+            objectDataSourceprojectstimespendings.DataSource = typeof(K3Daten.ProjectsTimeSpendings);
+            objectDataSourceprojectstimespendings.DataMember = nameof(K3Daten.ProjectsTimeSpendings.TimeID);
             this.dashboardDesigner1.Dashboard.DataSources.Add(objectDataSourceprojectstimespendings);
 
             // ProjectBaseTemplate
             DevExpress.DashboardCommon.DashboardObjectDataSource objectDataSourceprojectstimespendingstemplates = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            objectDataSourceCourceTeilnehmerList.DataSource = typeof(K3Daten.ProjectBaseTemplate);
-            objectDataSourceCourceTeilnehmerList.DataMember = nameof(K3Daten.ProjectBaseTemplate.BaseID);
+            objectDataSourceprojectstimespendingstemplates.DataSource = typeof(K3Daten.ProjectBaseTemplate);
+            objectDataSourceprojectstimespendingstemplates.DataMember = nameof(K3Daten.ProjectBaseTemplate.BaseID);
             this.dashboardDesigner1.Dashboard.DataSources.Add(objectDataSourceprojectstimespendingstemplates);
 
             // Timeline als Datenquelle
             DevExpress.DashboardCommon.DashboardObjectDataSource objectDataSourcetimeline = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            objectDataSourceCourceTeilnehmerList.DataSource = typeof(K3Daten.tblKursTimelineMainEntry);
-            objectDataSourceCourceTeilnehmerList.DataMember = nameof(K3Daten.tblKursTimelineMainEntry.GuidKursID);
+            objectDataSourcetimeline.DataSource = typeof(K3Daten.tblKursTimelineMainEntry);
+            objectDataSourcetimeline.DataMember = nameof(K3Daten.tblKursTimelineMainEntry.GuidKursID);
             this.dashboardDesigner1.Dashboard.DataSources.Add(objectDataSourcetimeline);
 
             // Only the object data sources added above can be used, because new connections cannot
@@ -281,9 +281,15 @@ namespace K3Dashboard
             //laden im Designermodus von KursData geht nicht. In der Ausführung schon, dort kommen alle Daten des letzten Jahres. In Ausfolge löschen, da der Designer dann nur eine Ladezeit von wenigen Sek. benötigt und nicht 30-60 sek.
             if (!splashScreenManager1.IsSplashFormVisible)
                 splashScreenManager1.ShowWaitForm();
-            data.loadAnwesenheiten();
-            if (splashScreenManager1.IsSplashFormVisible)
-                splashScreenManager1.CloseWaitForm();
+            try
+            {
+                data.loadAnwesenheiten();
+            }
+            finally
+            {
+                if (splashScreenManager1.IsSplashFormVisible)
+                    splashScreenManager1.CloseWaitForm();
+            }
         }
         /// <summary>
         /// This builds one statistics row per answered survey field, or one row per list value when
@@ -358,10 +364,10 @@ namespace K3Dashboard
                                 switch (customData.valueType)
                                 {
                                     case CustomDataExtensions.datatypes.DateTime:
-                                        // DateTime.Parse throws on null or unparseable text.
-                                        // Nothing catches that here, so one bad date stops the
-                                        // whole build.
-                                        tempStatistics.dateTimeValues = DateTime.Parse(customData.value?.ToString());
+                                        // An empty or unparseable date leaves dateTimeValues
+                                        // empty instead of stopping the whole build.
+                                        if (DateTime.TryParse(customData.value?.ToString(), out DateTime dateValue))
+                                            tempStatistics.dateTimeValues = dateValue;
                                         break;
                                     case CustomDataExtensions.datatypes.TextMultilined:
                                     case CustomDataExtensions.datatypes.TextSingleLined:
@@ -449,9 +455,10 @@ namespace K3Dashboard
                             switch (customData.valueType)
                             {
                                 case CustomDataExtensions.datatypes.DateTime:
-                                    // As in the multi-value branch, an unparseable date throws
-                                    // here.
-                                    tempStatistics.dateTimeValues = DateTime.Parse(customData.value?.ToString());
+                                    // As in the multi-value branch, an empty or unparseable
+                                    // date leaves dateTimeValues empty.
+                                    if (DateTime.TryParse(customData.value?.ToString(), out DateTime dateValue))
+                                        tempStatistics.dateTimeValues = dateValue;
                                     break;
                                 case CustomDataExtensions.datatypes.TextMultilined:
                                 case CustomDataExtensions.datatypes.TextSingleLined:

@@ -103,23 +103,23 @@ namespace K3Dashboard
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource9);
 
             var dashboardObjectDataSource10 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            dashboardObjectDataSource9.DataSource = typeof(Projects);
-            dashboardObjectDataSource9.DataMember = "ProjectID";
+            dashboardObjectDataSource10.DataSource = typeof(Projects);
+            dashboardObjectDataSource10.DataMember = "ProjectID";
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource10);
 
             var dashboardObjectDataSource11 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            dashboardObjectDataSource9.DataSource = typeof(ProjectsTimeSpendings);
-            dashboardObjectDataSource9.DataMember = "TimeID";
+            dashboardObjectDataSource11.DataSource = typeof(ProjectsTimeSpendings);
+            dashboardObjectDataSource11.DataMember = "TimeID";
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource11);
 
             var dashboardObjectDataSource12 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            dashboardObjectDataSource9.DataSource = typeof(ProjectBaseTemplate);
-            dashboardObjectDataSource9.DataMember = "BaseID";
+            dashboardObjectDataSource12.DataSource = typeof(ProjectBaseTemplate);
+            dashboardObjectDataSource12.DataMember = "BaseID";
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource12);
 
             var dashboardObjectDataSource13 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            dashboardObjectDataSource9.DataSource = typeof(tblKursTimelineMainEntry);
-            dashboardObjectDataSource9.DataMember = "GuidKursID";
+            dashboardObjectDataSource13.DataSource = typeof(tblKursTimelineMainEntry);
+            dashboardObjectDataSource13.DataMember = "GuidKursID";
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource13);
 
             ribbon.Visible = false;
@@ -193,19 +193,24 @@ namespace K3Dashboard
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource9);
 
             var dashboardObjectDataSource10 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            dashboardObjectDataSource9.DataSource = typeof(Projects);
-            dashboardObjectDataSource9.DataMember = "ProjectID";
+            dashboardObjectDataSource10.DataSource = typeof(Projects);
+            dashboardObjectDataSource10.DataMember = "ProjectID";
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource10);
 
             var dashboardObjectDataSource11 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            dashboardObjectDataSource9.DataSource = typeof(ProjectsTimeSpendings);
-            dashboardObjectDataSource9.DataMember = "TimeID";
+            dashboardObjectDataSource11.DataSource = typeof(ProjectsTimeSpendings);
+            dashboardObjectDataSource11.DataMember = "TimeID";
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource11);
 
             var dashboardObjectDataSource12 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
-            dashboardObjectDataSource9.DataSource = typeof(ProjectBaseTemplate);
-            dashboardObjectDataSource9.DataMember = "BaseID";
+            dashboardObjectDataSource12.DataSource = typeof(ProjectBaseTemplate);
+            dashboardObjectDataSource12.DataMember = "BaseID";
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource12);
+
+            var dashboardObjectDataSource13 = new DevExpress.DashboardCommon.DashboardObjectDataSource();
+            dashboardObjectDataSource13.DataSource = typeof(tblKursTimelineMainEntry);
+            dashboardObjectDataSource13.DataMember = "GuidKursID";
+            dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource13);
 
             var t = Path.Combine(streamHelper.AssemblyDirectory, "surveyDashboard");
             // The pattern is lower case: on Linux it matches case-sensitively, and the layouts are
@@ -336,7 +341,8 @@ namespace K3Dashboard
         
         /// <summary>
         /// Shows the wait form only if it is not already open, because showing it twice is not
-        /// allowed. The finally block closes it even when building the survey data fails.
+        /// allowed. The finally block closes it even when loading the attendance or building the
+        /// survey data fails.
         /// </summary>
         private void createDateBasedData()
         {
@@ -344,19 +350,16 @@ namespace K3Dashboard
             if (!splashScreenManager1.IsSplashFormVisible)
                 splashScreenManager1.ShowWaitForm();
 
-            // Attendance is loaded outside the try block, so a failure here propagates with no
-            // wait form left open only if the form was opened by an earlier caller.
-            data.loadAnwesenheiten();
-
             try
             {
+                data.loadAnwesenheiten();
                 createSurveyData();
 
 
             }
             catch (Exception ex)
             {
-
+                DevExpress.XtraEditors.XtraMessageBox.Show("Die Daten konnten nicht vollständig geladen werden: " + ex.Message, "Fehler", System.Windows.Forms.MessageBoxButtons.OK);
             }
             finally
             {

@@ -70,7 +70,7 @@ namespace K3Dashboard.Tests
                 Use(Courses().Concat(new[]
                 {
                     SurveyRow(CourseA, "", true, Field("Teil 1", T.TableGroup, null), Field("Essen", T.TextSingleLined, "Abend", "Mittag;Abend"),
-                        Field("Note", T.WholeNumber, "4"), Field("Gut", T.Bool, "Ja"), Field("Erfasst", T.timstampField, "x")),
+                        Field("Note", T.WholeNumber, "4"), Field("Gut", T.Bool, "Ja"), Field("Am", T.DateTime, null), Field("Erfasst", T.timstampField, "x")),
                     SurveyRow(CourseB, "p-2", false, Field("Note", T.WholeNumber, "1")),
                 }).ToArray());
                 MITETOR.classes.publicProperties.Instance().PropertiesClass.zeigeNurKursleiterDesErstenKursTerminsImWeb = true;
@@ -81,14 +81,14 @@ namespace K3Dashboard.Tests
                 Ui.Click(designer, "Daten neu laden");
 
                 Assert.Same(Rows, Ui.Rows(designer, "Object Data Source 2"));
-                Assert.Equal(new[] { "Essen - Mittag", "Essen - Abend", "Note", "Gut", "Erfasst" }, Rows.Select(r => r.Description));
+                Assert.Equal(new[] { "Essen - Mittag", "Essen - Abend", "Note", "Gut", "Am", "Erfasst" }, Rows.Select(r => r.Description));
                 Assert.Equal((null, null), (Rows[0].value, Rows[0].stringValues));
                 Assert.Equal(("Abend", "Abend"), (Rows[1].value, Rows[1].stringValues));
-                Assert.Equal((4m, true), (Rows[2].numberValues, Rows[3].boolValues));
+                Assert.Equal((4m, true, (DateTime?)null), (Rows[2].numberValues, Rows[3].boolValues, Rows[4].dateTimeValues));
                 Assert.Equal(("1", "xx+1", "A1 - A2 - "), (Rows[0].CustomerRepGuid, Rows[0].CustomerName, Rows[0].CourseleaderName));
 
                 Ui.Click(designer, "Statistik laden");
-                Assert.Equal(new[] { "Essen - Mittag", "Essen - Abend", "Note", "Gut", "Erfasst" }, Rows.Select(r => r.Description));
+                Assert.Equal(new[] { "Essen - Mittag", "Essen - Abend", "Note", "Gut", "Am", "Erfasst" }, Rows.Select(r => r.Description));
             });
         }
 

@@ -92,6 +92,7 @@ namespace K3Dashboard.Tests
                 Ui.Click(window, "Neu");
 
                 Assert.NotSame(before, designer.Dashboard);
+                Assert.Equal(before.DataSources.Select(s => (s.DataSource, s.DataMember)), designer.Dashboard.DataSources.Select(s => (s.DataSource, s.DataMember)));
                 Assert.Equal(12, designer.Dashboard.DataSources.Count);
                 Assert.Equal(12, Ui.All<DataGridView>(window).Count());
                 Assert.Equal(2, Ui.Rows(window, "Object Data Source 12").Count);
