@@ -212,18 +212,17 @@ namespace K3Dashboard
             dashboardObjectDataSource13.DataMember = "GuidKursID";
             dashboardViewer1.Dashboard.DataSources.Add(dashboardObjectDataSource13);
 
-            var t = Path.Combine(streamHelper.AssemblyDirectory, "surveyDashboard");
+            var layoutFolder = Path.Combine(streamHelper.AssemblyDirectory, "surveyDashboard");
             // The pattern is lower case: on Linux it matches case-sensitively, and the layouts are
             // named "name.xml", as DashboardToShow(name) opens them.
-            var xx = Directory.GetFiles(t, "*.xml");
-            foreach (var item in xx)
+            var layoutFiles = Directory.GetFiles(layoutFolder, "*.xml");
+            foreach (var layoutFile in layoutFiles)
             {
-                DevExpress.XtraBars.BarButtonItem item1 = new DevExpress.XtraBars.BarButtonItem();
+                DevExpress.XtraBars.BarButtonItem layoutButton = new DevExpress.XtraBars.BarButtonItem();
                 // Removing the folder part leaves the leading separator, for example
                 // "C:\app\surveyDashboard\Sales.xml" becomes "\Sales.xml"; the regex below strips
                 // it, giving "Sales.xml".
-                item1.Caption = item.Replace(t, "");
-                String name;
+                layoutButton.Caption = layoutFile.Replace(layoutFolder, "");
                 string invalidChars = new string(System.IO.Path.GetInvalidFileNameChars()) +
                       new string(System.IO.Path.GetInvalidPathChars());
 
@@ -231,18 +230,16 @@ namespace K3Dashboard
                 // class, so each occurrence is removed individually rather than treated as regex
                 // syntax.
                 var r = new System.Text.RegularExpressions.Regex(string.Format("[{0}]", System.Text.RegularExpressions.Regex.Escape(invalidChars)));
-                name = r.Replace(item1.Caption, "");
-                item1.Caption = name;
+                layoutButton.Caption = r.Replace(layoutButton.Caption, "");
                 // All generated buttons share one handler; the caption tells them apart, and it is
                 // also used to rebuild the file path.
-                item1.ItemClick += item1_ItemClick;
+                layoutButton.ItemClick += layoutButton_ItemClick;
 
-                string pathToFile = Path.Combine(t, item);
-                var data = File.ReadAllText(pathToFile);
+                string pathToFile = Path.Combine(layoutFolder, layoutFile);
                 // The layout text is read once here and kept in Tag; the click handler copies it
                 // into usedXMLDefinition.
-                item1.Tag = data;
-                ribbonPageGroup2.ItemLinks.Add(item1);
+                layoutButton.Tag = File.ReadAllText(pathToFile);
+                ribbonPageGroup2.ItemLinks.Add(layoutButton);
 
             }
 
@@ -252,7 +249,7 @@ namespace K3Dashboard
         /// Loads the layout named by the clicked button's caption from the surveyDashboard folder.
         /// The caption must still match the file name, so renaming a button breaks the load.
         /// </summary>
-        private void item1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void layoutButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The registration is repeated before each load so it does not depend on which
             // constructor created the control.
@@ -384,22 +381,22 @@ namespace K3Dashboard
             centralTempDataStore.Instance().dataToDisplayFromSurveys.Clear();
 
             int counter = 0;
-            IEnumerable<tblSurveyData> Cursor1 = null;
+            IEnumerable<tblSurveyData> surveys = null;
 
-            XPQuery<tblSurveyData> projectSurveyData = new XPQuery<tblSurveyData>(XpoDefault.Session);
+            XPQuery<tblSurveyData> surveyList = new XPQuery<tblSurveyData>(XpoDefault.Session);
 
             // Setting passed to the course-leader lookup; its name indicates it limits the names
             // to the leaders of the first course date.
             bool showHideCourseleaders = MITETOR.classes.publicProperties.Instance().PropertiesClass.zeigeNurKursleiterDesErstenKursTerminsImWeb;
 
 
-            XPQuery<tblKursTimelineMainEntry> projectSurveyData1 = new XPQuery<tblKursTimelineMainEntry>(XpoDefault.Session);
+            XPQuery<tblKursTimelineMainEntry> kursTimelineList = new XPQuery<tblKursTimelineMainEntry>(XpoDefault.Session);
             // All course entries are cached before any survey is read, because each row below
             // looks up its course in courseleadersNamesOfOneCourse by indexer and would throw
             // KeyNotFoundException for a course missing from the cache.
-            List<tblKursTimelineMainEntry> MycourseSurveyData1 = projectSurveyData1.Select(o => o).ToList();
+            List<tblKursTimelineMainEntry> courseTimeList = kursTimelineList.Select(o => o).ToList();
 
-            foreach (var item in MycourseSurveyData1)
+            foreach (var item in courseTimeList)
             {
                 if (!courseleadersNamesOfOneCourse.ContainsKey(item.GuidKursID.ToString()))
                 {
@@ -415,11 +412,11 @@ namespace K3Dashboard
                 }
             }
 
-            Cursor1 = projectSurveyData.Select(o => o);
+            surveys = surveyList.Select(o => o);
 
-            var counter2 = 0;
+            var countInternalIds = 0;
 
-            foreach (tblSurveyData item in Cursor1)
+            foreach (tblSurveyData item in surveys)
             {
                 // One-based survey counter; the first survey gets 1. It is used as a fallback
                 // participant key and in CustomerName, for example "xx+1".
@@ -442,7 +439,7 @@ namespace K3Dashboard
                         // question with a single option falls through to the one-row branch.
                         if (valueItem.isMutliSelectable == true && valueItem.getListValues.Count() > 1)
                         {
-                            foreach (string itemui in valueItem.getListValues)
+                            foreach (string listValue in valueItem.getListValues)
                             {
                                 surveyDataStatistics surveyStatistics = new surveyDataStatistics();
                                 surveyStatistics.CourseleaderName = courseleadersNamesOfOneCourse[item.CourseGuid.GuidKursID.ToString()];
@@ -454,7 +451,7 @@ namespace K3Dashboard
 
                                 // Example: the question "Catering" with the option "Lunch" gives
                                 // the description "Catering - Lunch".
-                                surveyStatistics.Description = string.Format("{0} - {1}", valueItem.Description, itemui);
+                                surveyStatistics.Description = string.Format("{0} - {1}", valueItem.Description, listValue);
                                 surveyStatistics.Kursname = item.CourseGuid.DisplayedKursName;
                                 surveyStatistics.Kursnummer = item.CourseGuid.Kursnummer;
                                 surveyStatistics.CourseCategory = item.CourseGuid.KursIDReftblKursPool.CourseCategory;
@@ -479,8 +476,8 @@ namespace K3Dashboard
                                             // stringValues is filled only for options the
                                             // respondent selected; rows for unselected options
                                             // leave it unset, so they can be filtered out.
-                                            if (valueItem.getSelectedListValues.Contains(itemui))
-                                                surveyStatistics.stringValues = itemui;
+                                            if (valueItem.getSelectedListValues.Contains(listValue))
+                                                surveyStatistics.stringValues = listValue;
                                             break;
                                         case CustomDataExtensions.datatypes.numberField:
                                         case CustomDataExtensions.datatypes.generalNumberField:
@@ -499,8 +496,8 @@ namespace K3Dashboard
                                             break;
                                     }
 
-                                    if (valueItem.getSelectedListValues.Contains(itemui))
-                                        surveyStatistics.value = itemui;
+                                    if (valueItem.getSelectedListValues.Contains(listValue))
+                                        surveyStatistics.value = listValue;
                                     surveyStatistics.valueType = valueItem.valueType;
                                 }
                                 catch (Exception ex)
@@ -511,7 +508,7 @@ namespace K3Dashboard
                                 surveyStatistics.isMutliSelectable = valueItem.isMutliSelectable;
                                 // internalID is zero-based per survey, so all rows from one survey
                                 // share it; it is always one less than counter at this point.
-                                surveyStatistics.internalID = counter2;
+                                surveyStatistics.internalID = countInternalIds;
                                 try
                                 {
                                     surveyStatistics.CustomerName = "xx+" + counter.ToString();
@@ -588,7 +585,7 @@ namespace K3Dashboard
                             surveyStatistics.value = valueItem.value;
                             surveyStatistics.valueType = valueItem.valueType;
                             surveyStatistics.isMutliSelectable = valueItem.isMutliSelectable;
-                            surveyStatistics.internalID = counter2;
+                            surveyStatistics.internalID = countInternalIds;
 
                             surveyStatistics.Description = valueItem.Description;
                             surveyStatistics.DescriptionEN = valueItem.DescriptionEN;
@@ -612,7 +609,7 @@ namespace K3Dashboard
                 }
 
                 // Incremented once per survey, after all of its rows are built.
-                counter2++;
+                countInternalIds++;
             }
 
         }
